@@ -58,6 +58,17 @@ public class CountdownTimerTests
     }
 
     [Fact]
+    public void TimeUpShowsSleepTimeAndAsksOnce()
+    {
+        Start("1");
+        Frames(61, 1);
+        Assert.Equal("Sleep Time", timer.timerText.text);
+        timer.timerText.text = "asked";
+        Frames(1, 1);
+        Assert.Equal("asked", timer.timerText.text);
+    }
+
+    [Fact]
     public void StopShowsZeroAndHalts()
     {
         Start("2");
