@@ -6,7 +6,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Builds the scene as a host would and drives the scripts as Unity does.
 public class CountdownTimerTests
 {
     readonly TMP_InputField field = new TMP_InputField { text = "25" };
