@@ -51,6 +51,8 @@ public class CountdownTimerTests
         Start("2");
         Frames(1, 10);
         Start("abc");
+        field.text = "1";
+        Start("0");
         Frames(1, 10);
         Assert.Equal("01:40", timer.timerText.text);
         Assert.Contains("Invalid input. Please enter a valid number.", log.ToString());
