@@ -36,7 +36,7 @@ public class CountdownTimer : MonoBehaviour
             {
                 // Unscaled time keeps the countdown running at wall-clock speed even if
                 // Time.timeScale is changed or zero.
-                countdownTime -= Time.unscaledDeltaTime; // Use unscaled time
+                countdownTime -= Mathf.Clamp(Time.unscaledDeltaTime, 0, countdownTime); // Use unscaled time
                 UpdateTimerDisplay();
             }
             else
